@@ -23,7 +23,7 @@ namespace xmloperation
 				try
 				{
 					XmlSerializer deserializer = new XmlSerializer(type.GetType());
-					TextReader reader = new StreamReader(path);
+					using TextReader reader = new StreamReader(path);
 					object tmp = deserializer.Deserialize(reader);
 					reader.Close();
 
@@ -52,7 +52,7 @@ namespace xmloperation
 			{
 				XmlSerializer serializer = new XmlSerializer(obj.GetType());
 				// StreamWriter creates the file or overwrites an existing one.
-				TextWriter writer = new StreamWriter(path);
+				using TextWriter writer = new StreamWriter(path);
 
 				serializer.Serialize(writer, obj);
 				writer.Close();
@@ -61,9 +61,9 @@ namespace xmloperation
 			{
 				throw new IOException(e.ToString());
 			}
-			catch
+			catch (Exception e)
 			{
-				throw new Exception();
+				throw new Exception(e.ToString());
 			}
 
 		}

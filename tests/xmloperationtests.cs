@@ -10,6 +10,11 @@ namespace xmloperation.tests
 		public string Text;
 	}
 
+	public class Holder
+	{
+		public object Value;
+	}
+
 	public class NoParameterlessConstructor
 	{
 		public NoParameterlessConstructor(int value)
@@ -36,6 +41,7 @@ namespace xmloperation.tests
 			Assert.Null(DeserializeFromXML(path + ".missing", new Item()));
 			File.WriteAllText(path, "not xml");
 			Assert.Throws<InvalidOperationException>(() => DeserializeFromXML(path, new Item()));
+			File.Open(path, FileMode.Open, FileAccess.Write, FileShare.None).Close();
 		}
 
 		[Fact]
@@ -43,7 +49,10 @@ namespace xmloperation.tests
 		{
 			string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "item.xml");
 			Assert.Throws<IOException>(() => SerializeToXML(new Item(), missing));
-			Assert.Throws<Exception>(() => SerializeToXML(new NoParameterlessConstructor(1), Path.GetTempFileName()));
+			string path = Path.GetTempFileName();
+			Assert.Contains(nameof(NoParameterlessConstructor), Assert.Throws<Exception>(() => SerializeToXML(new NoParameterlessConstructor(1), path)).Message);
+			Assert.Throws<Exception>(() => SerializeToXML(new Holder { Value = new Item() }, path));
+			File.Open(path, FileMode.Open, FileAccess.Write, FileShare.None).Close();
 		}
 	}
 }
